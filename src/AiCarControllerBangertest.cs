@@ -588,9 +588,9 @@ void OnCollisionEnter(Collision otherCollider)
 {
 
 float impactVelocity = otherCollider.relativeVelocity.magnitude;
-// The && conditions bind only to the WallStraight case, so any contact with a Wall counts as a
-// hit, whatever the speed or start state.
-if(otherCollider.transform.gameObject.tag=="Wall"||otherCollider.transform.gameObject.tag=="WallStraight"&&otherCollider.relativeVelocity.magnitude>registerhits&&rollingstart==false){
+// A Wall or WallStraight contact counts as a hit only above registerhits and after the rolling
+// start.
+if((otherCollider.transform.gameObject.tag=="Wall"||otherCollider.transform.gameObject.tag=="WallStraight")&&otherCollider.relativeVelocity.magnitude>registerhits&&rollingstart==false){
 hit=hit+1;
 }
 if(bangers==true&&impactVelocity>16){

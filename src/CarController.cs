@@ -291,8 +291,6 @@ public class CarController : MonoBehaviour
             restartsurvive.SetActive(false);
             damagenumber = PlayerPrefs.GetFloat("damage", damagenumber);
             gametime = PlayerPrefs.GetFloat("ScoreSurvival", gametime);
-            totaltimetext.text = besttime.ToString("F0");
-
             if (ki)
             {
                 besttime = PlayerPrefs.GetFloat("besttimeki", besttime);
@@ -305,6 +303,7 @@ public class CarController : MonoBehaviour
             {
                 besttime = PlayerPrefs.GetFloat("besttimest", besttime);
             }
+            totaltimetext.text = besttime.ToString("F0");
         }
         
         topdogstarted = PlayerPrefs.GetInt("tds", 0);

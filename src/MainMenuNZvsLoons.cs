@@ -198,6 +198,7 @@ public class MainMenuNZvsLoons : MonoBehaviour {
 	}
 	public void loadlynntrk(){
 		PlayerPrefs.SetInt ("championshipnumber", 7);
+		PlayerPrefs.SetInt ("championshipracetotal", 10);
 		PlayerPrefs.SetInt ("mode", 1);
 		PlayerPrefs.SetInt ("wf", 0);
 		PlayerPrefs.SetInt ("raceclass", 0);
@@ -212,6 +213,7 @@ public class MainMenuNZvsLoons : MonoBehaviour {
 	}
 	public void loadskegnesstrk(){
 		PlayerPrefs.SetInt ("championshipnumber", 3);
+		PlayerPrefs.SetInt ("championshipracetotal", 10);
 		PlayerPrefs.SetInt ("mode", 1);
 		PlayerPrefs.SetInt ("wf", 0);
 		PlayerPrefs.SetInt ("raceclass", 0);
@@ -224,6 +226,7 @@ public class MainMenuNZvsLoons : MonoBehaviour {
 	}
 	public void loadmildenhalltrk(){
 		PlayerPrefs.SetInt ("championshipnumber", 4);
+		PlayerPrefs.SetInt ("championshipracetotal", 10);
 		PlayerPrefs.SetInt ("mode", 1);
 		PlayerPrefs.SetInt ("wf", 0);
 		PlayerPrefs.SetInt ("raceclass", 0);
@@ -236,6 +239,7 @@ public class MainMenuNZvsLoons : MonoBehaviour {
 	}
 	public void loadBritish(){
 		PlayerPrefs.SetInt ("championshipnumber", 8);
+		PlayerPrefs.SetInt ("championshipracetotal", 4);
 		PlayerPrefs.SetInt ("mode", 1);
 		PlayerPrefs.SetInt ("wf", 0);
 		PlayerPrefs.SetInt ("raceclass", 0);
@@ -251,6 +255,7 @@ public class MainMenuNZvsLoons : MonoBehaviour {
 	}
 	public void loadRotoruatrk(){
 		PlayerPrefs.SetInt ("championshipnumber", 1);
+		PlayerPrefs.SetInt ("championshipracetotal", 6);
 		PlayerPrefs.SetInt ("mode", 1);
 		PlayerPrefs.SetInt ("wf", 0);
 		PlayerPrefs.SetInt ("raceclass", 1);
@@ -263,6 +268,7 @@ public class MainMenuNZvsLoons : MonoBehaviour {
 	}
 	public void loadPalmerstontrk(){
 		PlayerPrefs.SetInt ("championshipnumber", 2);
+		PlayerPrefs.SetInt ("championshipracetotal", 6);
 		PlayerPrefs.SetInt ("mode", 1);
 		PlayerPrefs.SetInt ("wf", 0);
 		PlayerPrefs.SetInt ("raceclass", 1);
@@ -275,6 +281,7 @@ public class MainMenuNZvsLoons : MonoBehaviour {
 	}
 	public void loadNZChamp(){
 		PlayerPrefs.SetInt ("championshipnumber", 5);
+		PlayerPrefs.SetInt ("championshipracetotal", 12);
 		PlayerPrefs.SetInt ("mode", 1);
 		PlayerPrefs.SetInt ("wf", 0);
 		PlayerPrefs.SetInt ("raceclass", 1);
@@ -287,6 +294,7 @@ public class MainMenuNZvsLoons : MonoBehaviour {
 	}
 	public void loadLoonChamp(){
 		PlayerPrefs.SetInt ("championshipnumber", 6);
+		PlayerPrefs.SetInt ("championshipracetotal", 10);
 		PlayerPrefs.SetInt ("mode", 1);
 		PlayerPrefs.SetInt ("wf", 0);
 		PlayerPrefs.SetInt ("raceclass", 1);
@@ -303,13 +311,15 @@ public class MainMenuNZvsLoons : MonoBehaviour {
 		Debug.LogWarning("Starting New Championship at Track: " + track);
 		// Marks the run as new, not continued, in saved settings before the scene loads.
 		PlayerPrefs.SetInt ("startnew", 1);
+		// Saved so that conchamp can restore the track after the menu scene reloads.
+		PlayerPrefs.SetInt ("championshiptrack", track);
 		loadChampionshipTrack();
 	}
 	public void conchamp(){
-		// conchamp relies on the field track for championships 1 to 7, but track is only set by
-		// the trk buttons. After a scene reload it is 0 and loadChampionshipTrack logs an error
-		// instead of loading.
+		// The trk buttons set track, and startchamp saves it, so after a scene reload it is read
+		// back here for championships 1 to 7.
 		championshipnumber = PlayerPrefs.GetInt ("championshipnumber",0);
+		track = PlayerPrefs.GetInt ("championshiptrack", track);
 
 		if (championshipnumber == 5) {
 			racenumber = PlayerPrefs.GetInt ("racenumbernz5",0);

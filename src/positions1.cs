@@ -13,7 +13,7 @@ public class positions1 : MonoBehaviour {
 	public float playerlap;
 	public float totallaps;
 	public float togo3;
-	public float changeposition = -1.0f;
+	public float changeposition = 0.0f;
 	public bool bangers = true;
 	public float reset;
 	public float positionP1;
@@ -250,9 +250,9 @@ public class positions1 : MonoBehaviour {
 
 			if (playerlap == totallaps) {
 				racefinished = true;
-				// changeposition starts at -1 and is raised by every finisher, AI or player, so
-				// after the player's increment it is the count of earlier finishers. With one car
-				// ahead it is 1, giving 17 - 1 = 16 series points.
+				// changeposition starts at 0 and is raised by every finisher, AI or player, so
+				// after the player's increment it is the player's place. First gives 17 - 1 = 16
+				// series points, as updatePointsForThisCar does.
 				++changeposition;
 				if (racefinished) {
 					first = isThePlayerWinning(Mathf.FloorToInt(totallaps));
@@ -265,7 +265,7 @@ public class positions1 : MonoBehaviour {
 					if (level > 2f && addwin) { 
 						if (loons) { 
 							// A win is counted only when changeposition is 1 at this moment, i.e.
-							// exactly one earlier increment before the player's.
+							// no car finished before the player.
 							if (changeposition == 1f) {
 								loonwin++;
 								PlayerPrefs.SetInt("loonwin", loonwin); 
