@@ -153,7 +153,7 @@ public static class Host
 		gameObject.SetActive (false);
 		foreach (Type type in types)
 		{
-			if (gameObject.GetComponent (type) == null || type == typeof(Collider))
+			if (gameObject.GetComponent (type) == null)
 			{
 				gameObject.AddComponent (type);
 			}
@@ -186,16 +186,16 @@ public static class Host
 		return typeof(UnityEngine.Object).IsAssignableFrom (type) && type.Assembly == typeof(GameObject).Assembly;
 	}
 
+	/// <summary>
+	/// A new item for a field; fields of one name on several components share one object, as the
+	/// controller and the tracker of an AI car share their target.
+	/// </summary>
 	static object New (Type type, string name)
 	{
-		if (type == typeof(GameObject))
+		if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom (type))
 		{
-			return new GameObject (name);
-		}
-		if (typeof(Component).IsAssignableFrom (type))
-		{
-			GameObject gameObject = new GameObject (name);
-			return type == typeof(Transform) ? gameObject.transform : (object)gameObject.AddComponent (type);
+			GameObject gameObject = Engine.Objects.FirstOrDefault (g => g.name == name) ?? new GameObject (name);
+			return type == typeof(GameObject) ? gameObject : gameObject.GetComponent (type) ?? gameObject.AddComponent (type);
 		}
 		UnityEngine.Object item = (UnityEngine.Object)Activator.CreateInstance (type);
 		item.name = name;

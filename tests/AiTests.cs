@@ -57,6 +57,7 @@ public class AiTests : Scene
 		}
 		Run ("frames 1");
 		Assert.Equal ("Professional", Text ("ai.skill"));
+		Assert.Equal (0.5f, Get<AudioSource> ("ai").pitch);
 		Assert.Equal (12, Get<AiCarControllerBangertest> ("ai").hit);
 		Assert.True (Get<AiCarControllerBangertest> ("ai").Navigate);
 		Run ("collide enter ai wall 30\nframes 1");
@@ -65,6 +66,26 @@ public class AiTests : Scene
 		Run ("set ai.AiCarControllerBangertest.finished true\nframes 1");
 		Assert.True (Active ("ai.waiting"));
 		Assert.True (Active ("ai.championshiptable"));
+	}
+
+	[Fact]
+	public void TrackerLeadsTheTargetRoundAndAStuckCarIsPutBack ()
+	{
+		Run (@"object wp1 Collider
+			set wp1.Transform.position 0,0,5
+			object wp2 Collider
+			set wp2.Transform.position 30,0,30
+			object ai AiCarControllerBangerLessParameters RespawnaidragforceBanger WaypointProgressTrackerBanger
+			set ai.AiCarControllerBangerLessParameters.Navigate true
+			set ai.WaypointProgressTrackerBanger.waypoints wp1,wp2
+			frames 2");
+		Assert.Equal (new Vector3 (30, 0, 30), Host.Find ("ai.target").transform.position);
+		Assert.Equal (20f * 0.7071f, Get<WheelCollider> ("ai.frontLeftWheel").steerAngle, 2);
+		Run ("frames 240");
+		Assert.Equal (Vector3.zero, Host.Find ("ai").transform.position);
+		Run ("frames 10");
+		Assert.Equal (new Vector3 (30, 0, 30), Host.Find ("ai").transform.position);
+		Assert.Equal (new Vector3 (0, 0, 5), Host.Find ("ai.target").transform.position);
 	}
 
 	[Fact]

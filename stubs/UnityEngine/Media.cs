@@ -59,7 +59,6 @@ namespace UnityEngine
 		public Material material
 		{
 			get { return sharedMaterial ?? (sharedMaterial = new Material { name = name }); }
-			set { sharedMaterial = value; }
 		}
 	}
 

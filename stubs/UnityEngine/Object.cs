@@ -27,10 +27,6 @@ namespace UnityEngine
 		public readonly Transform transform;
 		internal readonly List<Component> components = new List<Component> ();
 
-		public GameObject () : this ("New Game Object")
-		{
-		}
-
 		public GameObject (string name)
 		{
 			this.name = name;
