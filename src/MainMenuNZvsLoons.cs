@@ -311,15 +311,15 @@ public class MainMenuNZvsLoons : MonoBehaviour {
 		Debug.LogWarning("Starting New Championship at Track: " + track);
 		// Marks the run as new, not continued, in saved settings before the scene loads.
 		PlayerPrefs.SetInt ("startnew", 1);
-		// Saved so that conchamp can restore the track after the menu scene reloads.
-		PlayerPrefs.SetInt ("championshiptrack", track);
+		// Saved under the championship's own key so that conchamp can restore its track after the menu scene reloads.
+		PlayerPrefs.SetInt ("championshiptrack" + PlayerPrefs.GetInt ("championshipnumber",0), track);
 		loadChampionshipTrack();
 	}
 	public void conchamp(){
-		// The trk buttons set track, and startchamp saves it, so after a scene reload it is read
-		// back here for championships 1 to 7.
+		// The trk buttons set track, and startchamp saves it for its championship, so after a scene
+		// reload it is read back here for championships 1 to 7.
 		championshipnumber = PlayerPrefs.GetInt ("championshipnumber",0);
-		track = PlayerPrefs.GetInt ("championshiptrack", track);
+		track = PlayerPrefs.GetInt ("championshiptrack" + championshipnumber, track);
 
 		if (championshipnumber == 5) {
 			racenumber = PlayerPrefs.GetInt ("racenumbernz5",0);

@@ -126,12 +126,21 @@ public class MenuTests : Scene
 		Run ("click menu.MainMenuNZvsLoons.startchamp");
 		Assert.Equal ("LoonSkegness", Requested);
 		Assert.Equal (1, PlayerPrefs.GetInt ("startnew"));
-		Run (@"clear
-			pref Champquit3 0
+		Run (@"pref Champquit3 0
+			clear
 			object menu MainMenuNZvsLoons
 			frames 1
-			click menu.MainMenuNZvsLoons.conchamp");
+			click menu.MainMenuNZvsLoons.loadRotoruatrk
+			click menu.MainMenuNZvsLoons.startchamp
+			pref Champquit1 1
+			clear
+			object menu MainMenuNZvsLoons
+			active menu.continuechamp false
+			frames 1
+			click menu.MainMenuNZvsLoons.loadskegnesstrk
+			frames 1");
 		Assert.True (Active ("menu.continuechamp"));
+		Run ("click menu.MainMenuNZvsLoons.conchamp");
 		Assert.Equal ("LoonSkegness", Requested);
 		Run ("click menu.MainMenuNZvsLoons.loadRotorua");
 		Assert.Equal (0, PlayerPrefs.GetInt ("championshipnumber", -1));
