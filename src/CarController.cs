@@ -425,7 +425,7 @@ public class CarController : MonoBehaviour
         // percent, e.g. 6 hits at 5% shows 30%.
         if (loondamage > 5)
         {
-            damagetext.text = loondamage * multiplierread + "%";
+            damagetext.text = (loondamage * multiplierread).ToString ("G7") + "%";
         }
         else
         {

@@ -105,11 +105,11 @@ public class DrivingTests : Scene
 	[Fact]
 	public void EachLevelWrecksTheCarPastItsOwnLimit ()
 	{
-		foreach (var (level, limit, percent) in new[] { (0, 20, "30%"), (1, 40, "15%"), (2, 30, "19.8%"), (3, 20, "30%"), (4, 20, "30%") })
+		foreach (var (level, limit, percent) in new[] { (0, 20, "45%"), (1, 40, "22.5%"), (2, 30, "29.7%"), (3, 20, "45%"), (4, 20, "45%") })
 		{
 			Run ("clear\npref level " + level + "\n" + Car + @"
 				set car.CarController.rollingstart false
-				set car.CarController.loondamage 6
+				set car.CarController.loondamage 9
 				frames 1");
 			Assert.Equal (percent, Text ("car.damagetext"));
 			Run ("set car.CarController.loondamage " + limit + "\nframes 1");
