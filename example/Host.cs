@@ -348,6 +348,8 @@ public static class Host
 			return "\"" + value + "\"";
 		if (value is IEnumerable && !(value is string))
 			return "[" + string.Join (", ", ((IEnumerable)value).Cast<object> ().Select (Format)) + "]";
+		if (value is ValueType && value.GetType ().GetMethod ("ToString", Type.EmptyTypes).DeclaringType == typeof(ValueType))
+			return "(" + string.Join (", ", value.GetType ().GetFields ().Select (f => f.Name + " = " + Format (f.GetValue (value)))) + ")";
 		return value.ToString ();
 	}
 }
