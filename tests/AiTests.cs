@@ -63,8 +63,14 @@ public class AiTests : Scene
 		Run ("collide enter ai wall 30\nframes 1");
 		Assert.False (Get<AiCarControllerBangertest> ("ai").Navigate);
 		Assert.Equal (1f, Get<AiCarControllerBangertest> ("ai").engineTorque);
-		Run ("set ai.AiCarControllerBangertest.finished true\nframes 1");
+		Run (@"active ai.waiting false
+			active ai.championshiptable false
+			set ai.AiCarControllerBangertest.timeafterfinish 1
+			set ai.AiCarControllerBangertest.finished true
+			frames 1");
 		Assert.True (Active ("ai.waiting"));
+		Assert.False (Active ("ai.championshiptable"));
+		Run ("frames 50");
 		Assert.True (Active ("ai.championshiptable"));
 	}
 
@@ -127,13 +133,16 @@ public class AiTests : Scene
 		Run ("trigger stay f2 zone\nset f2.Rigidbody.velocity 0,0,40\nframes 2");
 		Assert.Equal (-3000f, Get<WheelCollider> ("f2.rearLeftWheel").motorTorque);
 		Assert.True (Get<Rigidbody> ("f2").addedForce.z < 0f);
-		Run (@"object shale AiCarControllerFone3shale
+		Run (@"object shale AiCarControllerFone3shale WaypointProgressTrackerBanger
 			set shale.AiCarControllerFone3shale.shale true
-			object tarmac AiCarControllerRebeltarmac
+			set shale.AiCarControllerFone3shale.rearSideGripTar 2.2
+			object tarmac AiCarControllerRebeltarmac WaypointProgressTrackerBanger
+			set tarmac.AiCarControllerRebeltarmac.rearSideGripTar 2.2
 			frames 1");
 		Assert.Equal (2.1f, Get<Rigidbody> ("shale").angularDrag);
 		Assert.Equal (2.5f, Get<Rigidbody> ("tarmac").angularDrag);
-		Assert.Equal (1.65f, Get<WheelCollider> ("tarmac.rearLeftWheel").sidewaysFriction.stiffness);
+		Assert.Equal (1.65f, Get<WheelCollider> ("shale.rearLeftWheel").sidewaysFriction.stiffness);
+		Assert.Equal (2.2f, Get<WheelCollider> ("tarmac.rearLeftWheel").sidewaysFriction.stiffness);
 		Run (@"set shale.AiCarControllerFone3shale.engine true
 			set shale.AiCarControllerFone3shale.originalpower 600
 			object wall Collider");
@@ -204,6 +213,7 @@ public class AiTests : Scene
 			set car.CarControllerBasic.drivewheels car.wheelFR,car.wheelFL
 			object pad inputbutton
 			set pad.inputbutton.car car
+			active pad.box false
 			frames 1
 			click pad.inputbutton.SteerRight
 			click pad.inputbutton.Acelerate
@@ -246,7 +256,7 @@ public class AiTests : Scene
 		Assert.Equal (new Vector3 (0, 2.5f, 4), Host.Find ("chase").transform.position);
 		Assert.Equal (0.6f, Get<Renderer> ("dust").material.color.a, 3);
 		Assert.False (Get<AudioSource> ("crash.audio2").isPlaying);
-		Assert.Contains ("fps)", Engine.DrawGUI ()[0]);
+		Assert.Equal ("3.8 ms (263 fps)", Engine.DrawGUI ()[0]);
 		Run (@"collide enter crash wall 3
 			trigger enter lane p1
 			set chase.VehicleCameraFollow.paused true

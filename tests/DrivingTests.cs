@@ -14,7 +14,9 @@ public class DrivingTests : Scene
 	[Fact]
 	public void PlayerCarDrivesFromKeysAndButtons ()
 	{
-		Run (Car + @"frames 1
+		Run (Car + @"active car.yellowflag false
+			active car.greensound false
+			frames 1
 			key down w
 			frames 3");
 		Assert.Equal (520f, Get<WheelCollider> ("car.frontLeftWheel").motorTorque);

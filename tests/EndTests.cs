@@ -123,6 +123,7 @@ public class EndTests : Scene
 		Assert.Equal ("", Text ("penalty.message"));
 		Run ("frames 60");
 		Assert.StartsWith ("You Didn't Exit", Text ("penalty.message"));
+		Assert.Equal (Color.red, Get<UnityEngine.UI.Text> ("penalty.message").color);
 		Assert.True (Active ("penalty.penaltysound"));
 		Assert.Equal (24, PlayerPrefs.GetInt ("ChampionshipPoints-3-playerloon"));
 	}

@@ -64,7 +64,7 @@ public class MenuTests : Scene
 			object car CarController
 			object ai AiCarControllerBangertest AudioController
 			set ai.AiCarControllerBangertest.loon true
-			object nz AiCarControllerFone3shale
+			object nz AiCarControllerFone3shale WaypointProgressTrackerBanger
 			set nz.AiCarControllerFone3shale.nz true
 			frames 1");
 		Assert.Equal (40, Get<CarController> ("car").multiplier);
@@ -275,6 +275,7 @@ public class MenuTests : Scene
 	public void SoundOptionsCycleSaveAndShowTheirImages ()
 	{
 		Run (@"object bleeper PositionBleeper
+			active bleeper.imageoff false
 			frames 1");
 		Assert.True (Active ("bleeper.imageoff"));
 		Run ("click bleeper.PositionBleeper.addon");
@@ -287,6 +288,7 @@ public class MenuTests : Scene
 		Run ("click bleeper.PositionBleeper.medium");
 		Assert.Equal (15, PlayerPrefs.GetInt ("howoften"));
 		Run (@"object options NZoptionscreen
+			active options.adaptiveimageon false
 			frames 1
 			click options.NZoptionscreen.addon
 			frames 1");
@@ -340,6 +342,7 @@ public class MenuTests : Scene
 			set skin.playersSkin.materials 4
 			object nz NZlivery Renderer
 			set nz.NZlivery.materials 16
+			active nz.airfilter false
 			object loon NZvsLoonLivery Renderer
 			set loon.NZvsLoonLivery.materials 12
 			object your YourLivery Renderer

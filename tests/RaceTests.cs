@@ -62,7 +62,7 @@ public class RaceTests : Scene
 		string commands = "pref championshipracetotal 6\npref PlayerchampscoreKey 10.0\nobject player CarControllerFoneshale LapCounter\ntag player Player\nobject finish positionsChamp Collider\ntag finish finishline\n";
 		for (int i = 1; i <= 15; i++)
 		{
-			commands += "object car" + i + " LapCounterAI AiCarControllerFone3shale\nset finish.positionsChamp.car" + i + " car" + i + "\n";
+			commands += "object car" + i + " LapCounterAI AiCarControllerFone3shale WaypointProgressTrackerBanger\nset finish.positionsChamp.car" + i + " car" + i + "\n";
 		}
 		Run (commands + @"set finish.positionsChamp.player player
 			set finish.positionsChamp.totallaps 2

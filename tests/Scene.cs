@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -18,9 +20,21 @@ public abstract class Scene
 		AudioListener.volume = 1f;
 	}
 
+	/// <summary>Runs the commands; a message or button that throws, or logs an error, fails the test.</summary>
 	protected static void Run (string commands)
 	{
-		Assert.Equal (0, Host.Run (commands));
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter ();
+		Console.SetOut (output);
+		try
+		{
+			Assert.Equal (0, Host.Run (commands));
+		}
+		finally
+		{
+			Console.SetOut (console);
+		}
+		Assert.DoesNotContain ("error: ", output.ToString ());
 	}
 
 	protected static T Get<T> (string name)
