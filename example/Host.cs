@@ -300,14 +300,7 @@ public static class Host
 		{
 			throw new ArgumentException ("no button " + member);
 		}
-		try
-		{
-			method.Invoke (component, null);
-		}
-		catch (TargetInvocationException e)
-		{
-			Debug.LogError (e.InnerException.GetType ().Name + ": " + e.InnerException.Message + " (" + component.GetType ().Name + "." + member + ")");
-		}
+		Engine.Invoke (component, method, null);
 	}
 
 	static void ShowScene ()
