@@ -311,7 +311,8 @@ public class MainMenuNZvsLoons : MonoBehaviour {
 		Debug.LogWarning("Starting New Championship at Track: " + track);
 		// Marks the run as new, not continued, in saved settings before the scene loads.
 		PlayerPrefs.SetInt ("startnew", 1);
-		// Saved under the championship's own key so that conchamp can restore its track after the menu scene reloads.
+		// Saved under the championship's own key so that conchamp can restore its track after the
+		// menu scene reloads.
 		PlayerPrefs.SetInt ("championshiptrack" + PlayerPrefs.GetInt ("championshipnumber",0), track);
 		loadChampionshipTrack();
 	}
