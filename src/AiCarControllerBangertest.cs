@@ -176,7 +176,7 @@ if(!loon){
 GetComponent<AudioController>().enabled=false;
 }
 randomtime=Random.Range(0.75f,10);
-		level = PlayerPrefs.GetFloat("level", 0f);
+		level = PlayerPrefs.GetFloat("level", PlayerPrefs.GetInt("level", 0));
         if (level==1){
 verticallevel=0.5f;
 }

@@ -88,7 +88,7 @@ public class AiCarControllerFone3shale : MonoBehaviour
 	void Start () 
 	{
 		// Missing key gives 0, which is treated like level 3 and gives full throttle.
-		level = PlayerPrefs.GetFloat("level",0);
+		level = PlayerPrefs.GetFloat("level",PlayerPrefs.GetInt("level",0));
 		if (level==1f)
 		{
 			verticallevel = 0.5f;

@@ -256,7 +256,7 @@ public class CarController : MonoBehaviour
 
     void Start()
     {
-        level = PlayerPrefs.GetFloat("level", 0);
+        level = PlayerPrefs.GetFloat("level", PlayerPrefs.GetInt("level", 0));
         // Level picks how many registered wall hits wreck the car and the percent shown per hit;
         // multiplier times multiplierread is roughly 100, e.g. 40 hits at 2.5% each.
         if (level == 1)

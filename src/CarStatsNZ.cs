@@ -12,7 +12,7 @@ public class CarStatsNZ : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		championshipnumber = PlayerPrefs.GetInt ("championshipnumber", 0);
-		level = PlayerPrefs.GetFloat ("level", 0);
+		level = PlayerPrefs.GetFloat ("level", PlayerPrefs.GetInt ("level", 0));
 		if (championshipnumber == 1) {
 			// Defaults to 7 when nothing is saved; championship numbers outside 1–6 leave
 			// champposition at 0.
@@ -34,7 +34,7 @@ public class CarStatsNZ : MonoBehaviour {
 			champposition = PlayerPrefs.GetInt ("ChampPos6", 7);
 		}
 		// Same "level" key as before, only with 3 as the default when unset.
-		adaptivenumber = PlayerPrefs.GetFloat ("level", 3);
+		adaptivenumber = PlayerPrefs.GetFloat ("level", PlayerPrefs.GetInt ("level", 3));
 
 		playerchampionshipscore = PlayerPrefs.GetFloat ("totalnzscore", 0);
 		racesstartedcareer = PlayerPrefs.GetInt ("racenumbernzcareer", 0);
@@ -50,7 +50,7 @@ public class CarStatsNZ : MonoBehaviour {
 			}
 			if (champposition > 9) {
 			}
-			level = PlayerPrefs.GetFloat("level", 0);
+			level = PlayerPrefs.GetFloat("level", PlayerPrefs.GetInt("level", 0));
 
 
 		}

@@ -112,7 +112,7 @@ public class CarstatsAndGrade : MonoBehaviour {
 
 
 		championshipnumber = PlayerPrefs.GetInt ("championshipnumber", 0);
-		level = PlayerPrefs.GetFloat ("level", 0);
+		level = PlayerPrefs.GetFloat ("level", PlayerPrefs.GetInt ("level", 0));
 		if (championshipnumber == 1) {
 			champposition = PlayerPrefs.GetInt ("ChampPos1", 7);
 		}

@@ -20,7 +20,8 @@ public class NZoptionscreen : MonoBehaviour {
 	{
 		bleepernumber = PlayerPrefs.GetFloat ("bleeper", 1);
 		squealnumber = PlayerPrefs.GetFloat ("squeal", 1);
-		adaptivenumber = PlayerPrefs.GetFloat ("level", 0);
+		// The other menus' level buttons save "level" as an int, easy/medium/hard as a float.
+		adaptivenumber = PlayerPrefs.GetFloat ("level", PlayerPrefs.GetInt ("level", 0));
 		
 	}
 	

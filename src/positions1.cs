@@ -105,7 +105,7 @@ public class positions1 : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		level = PlayerPrefs.GetFloat ("level", 0);
+		level = PlayerPrefs.GetFloat ("level", PlayerPrefs.GetInt ("level", 0));
 		
 		championshipnumber = PlayerPrefs.GetInt ("championshipnumber", 0);
 		string playerCarName = GameObject.FindGameObjectWithTag ("Player").name;

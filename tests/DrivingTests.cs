@@ -126,7 +126,7 @@ public class DrivingTests : Scene
 	[Fact]
 	public void SurvivalClockTrappedCountdownAndBestTime ()
 	{
-		Run (@"pref besttimeki 3
+		Run (@"pref besttimeki 3.0
 			object car CarController
 			set car.CarController.survivebool true
 			set car.CarController.ki true

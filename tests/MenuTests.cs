@@ -80,6 +80,8 @@ public class MenuTests : Scene
 		Assert.Equal (2, PlayerPrefs.GetInt ("level"));
 		Run ("click champs.MainMenuNZvsLoons.level4");
 		Assert.Equal (4, PlayerPrefs.GetInt ("level"));
+		Run ("active options.adaptiveimageoff false\nframes 1");
+		Assert.True (Active ("options.adaptiveimageoff"));
 	}
 
 	[Fact]

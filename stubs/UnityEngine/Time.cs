@@ -71,7 +71,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Numbers kept in memory for the process; an int read as a float, or back, is the same value.</summary>
+	/// <summary>Numbers kept in memory for the process; as in the engine, an int read as a float, or back, gives the default.</summary>
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, double> values = new Dictionary<string, double> ();
@@ -80,13 +80,13 @@ namespace UnityEngine
 		public static int GetInt (string key, int defaultValue = 0)
 		{
 			double value;
-			return values.TryGetValue (key, out value) ? (int)value : defaultValue;
+			return values.TryGetValue (key, out value) && !floats.Contains (key) ? (int)value : defaultValue;
 		}
 
 		public static float GetFloat (string key, float defaultValue = 0f)
 		{
 			double value;
-			return values.TryGetValue (key, out value) ? (float)value : defaultValue;
+			return values.TryGetValue (key, out value) && floats.Contains (key) ? (float)value : defaultValue;
 		}
 
 		public static void SetInt (string key, int value)
