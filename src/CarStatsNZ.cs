@@ -40,9 +40,7 @@ public class CarStatsNZ : MonoBehaviour {
 		racesstartedcareer = PlayerPrefs.GetInt ("racenumbernzcareer", 0);
 
 		if (adaptivenumber < 4) {
-			// Float division: with no races started this gives infinity or NaN rather than
-			// throwing.
-			averagescore = playerchampionshipscore / racesstartedcareer;
+			averagescore = racesstartedcareer > 0 ? playerchampionshipscore / racesstartedcareer : 0;
 
 			if (champposition < 6) {
 			}

@@ -140,7 +140,7 @@ public class CarstatsAndGrade : MonoBehaviour {
 		
 		//this is used to siwtch to a sapphire
 		
-		cartype = PlayerPrefs.GetInt ("cartype", 1);
+		cartype = PlayerPrefs.GetInt ("cartype", 0);
 		
 		if (cartype == 0) {
 			mondeo=true;
@@ -154,22 +154,15 @@ public class CarstatsAndGrade : MonoBehaviour {
 		
 		
 
-		if (loons) {
-		
-			// releasecars is only looked up when loons is set.
-			releasecars = player.GetComponent<releasecars> ();
-		
-		
-		
-		}
+		// Looked up whether loons is set or not, since each grid band below sets the release.
+		releasecars = player.GetComponent<releasecars> ();
 		//these two lines get the score for the player in their career mode championship and the average is calculated from them
 		
 		
 		currentpointsl = PlayerPrefs.GetFloat ("totalloonscore", 0);
 		racesstartedcareer = PlayerPrefs.GetInt ("racenumberlooncareer", 0);
 		if (loons) {
-			// With no career races started this gives infinity or NaN rather than throwing.
-			averagescore = currentpointsl / racesstartedcareer;
+			averagescore = racesstartedcareer > 0 ? currentpointsl / racesstartedcareer : 0;
 		}
 		
 		//This is a series of if statements that check the overall position of the player on the 

@@ -35,10 +35,10 @@ public class ChangeLiverySaloon : MonoBehaviour{
 	}
 
 	void Update() {
-		// Stepping left from 0 gives -1, which is replaced by resetback before the material index
-		// is taken.
+		// Stepping left from 0 gives -1, which is replaced by the last livery, resetback minus 1,
+		// before the material index is taken.
 		if (livery <= -1) {
-			livery = resetback;
+			livery = resetback - 1;
 		}
 
 		// The renderer on this object overrides whatever was assigned to bwoa in the inspector, on

@@ -37,10 +37,11 @@ public class NZliveryMainMenu : MonoBehaviour {
 		airfilter.SetActive (true);
 		}
 	
-	// A negative value is replaced by resetback before the index is taken.
+	// A negative value is replaced by the last livery, resetback minus 1, before the index is
+	// taken.
 	if (livery <= -1)
 	{
-	livery = resetback;
+	livery = resetback - 1;
 	}
 	
 	// With no materials, this returns before the save chain, so the choice is never stored.

@@ -37,10 +37,11 @@ public class NZoptionscreen : MonoBehaviour {
 		imageon.SetActive (false);
 		imageoff.SetActive (true);
 		}
-		// Values above 2 fall back to 1 on the next frame.
+		// Values above 2 fall back to 1 on the next frame, and 1 is saved.
 		if (bleepernumber > 2)
 		{
 		bleepernumber = 1;
+		PlayerPrefs.SetFloat ("bleeper", bleepernumber);
 		}
 		
 		

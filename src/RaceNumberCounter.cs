@@ -39,12 +39,12 @@ public class RaceNumberCounter : MonoBehaviour {
         }
 
 
-        if (loon && championshipnumber == 3 || championshipnumber == 4 || championshipnumber == 6 || championshipnumber == 7 || championshipnumber == 8)
+        if (loon && (championshipnumber == 3 || championshipnumber == 4 || championshipnumber == 6 || championshipnumber == 7 || championshipnumber == 8))
         {
                     racenumbercareer++;
                     PlayerPrefs.SetInt("racenumberlooncareer", racenumbercareer);
         }
-        if (nz && championshipnumber == 1 || championshipnumber == 2 || championshipnumber == 5)
+        if (nz && (championshipnumber == 1 || championshipnumber == 2 || championshipnumber == 5))
         {
             racenumbercareernz++;
             PlayerPrefs.SetInt("racenumbernzcareer", racenumbercareernz);

@@ -366,7 +366,7 @@ public class positions1 : MonoBehaviour {
 			Debug.LogWarning(string.Format("New Points ({0}) = S: {1}, F: {2}, T: {3} PP-T: {4}",
 				championshipPointsBase + carName,
 				carScore, points, carScore + points,
-				PlayerPrefs.GetInt("ChampionshipPoints-" + carName, -1)));
+				PlayerPrefs.GetInt(championshipPointsBase + carName, -1)));
 		}
 	}
 

@@ -356,15 +356,14 @@ public class positionsChamp : MonoBehaviour {
 
 		// The player's finish is marked by this crossing on the last lap. It also stops position
 		// updates and the scoring for any later crossings.
-		if(collider.gameObject == player && playerlap == totallaps)
+		// A car that has finished skips the block, so a second crossing neither counts nor scores.
+		if(collider.gameObject == player && playerlap == totallaps && playerfinished == false)
 		{
 			racefinished = true;
 			positioncheck++;
-			// playerfinished stops a second crossing from writing the score again, but
-			// positioncheck above has already been incremented.
 			if(playerfinished == false)
 			{
-				// positioncheck counts finish-line hits in this race by every car, so the first
+				// positioncheck counts the cars that have finished this race, so the first
 				// finisher scores 17 - 1 = 16 and the sixteenth scores 1.
 				playerscore = 17 - positioncheck;
 				string enth = ("PlayerchampscoreKey");
@@ -375,7 +374,7 @@ public class positionsChamp : MonoBehaviour {
 				playerfinished = true;
 			}
 		}
-		if(collider.gameObject == car1 && car1lap == totallaps)
+		if(collider.gameObject == car1 && car1lap == totallaps && car1finished == false)
 		{
 			positioncheck++;
 			// Same scoring rule as the player's. Each car has its own key and finished flag.
@@ -387,7 +386,7 @@ public class positionsChamp : MonoBehaviour {
 				car1finished = true;
 			}
 		}
-		if(collider.gameObject == car2 && car2lap == totallaps)
+		if(collider.gameObject == car2 && car2lap == totallaps && car2finished == false)
 		{
 			positioncheck++;
 			if(car2finished == false)
@@ -398,7 +397,7 @@ public class positionsChamp : MonoBehaviour {
 				car2finished = true;
 			}
 		}
-		if(collider.gameObject == car3 && car3lap == totallaps)
+		if(collider.gameObject == car3 && car3lap == totallaps && car3finished == false)
 		{
 			positioncheck++;
 			if(car3finished == false)
@@ -409,7 +408,7 @@ public class positionsChamp : MonoBehaviour {
 				car3finished = true;
 			}
 		}
-		if(collider.gameObject == car4 && car4lap == totallaps)
+		if(collider.gameObject == car4 && car4lap == totallaps && car4finished == false)
 		{
 			positioncheck++;
 			if(car4finished == false)
@@ -420,7 +419,7 @@ public class positionsChamp : MonoBehaviour {
 				car4finished = true;
 			}
 		}
-		if(collider.gameObject == car5 && car5lap == totallaps)
+		if(collider.gameObject == car5 && car5lap == totallaps && car5finished == false)
 		{
 			positioncheck++;
 			if(car5finished == false)
@@ -431,7 +430,7 @@ public class positionsChamp : MonoBehaviour {
 				car5finished = true;
 			}
 		}
-		if(collider.gameObject == car6 && car6lap == totallaps)
+		if(collider.gameObject == car6 && car6lap == totallaps && car6finished == false)
 		{
 			positioncheck++;
 			if(car6finished == false)
@@ -442,7 +441,7 @@ public class positionsChamp : MonoBehaviour {
 				car6finished = true;
 			}
 		}
-		if(collider.gameObject == car7 && car7lap == totallaps)
+		if(collider.gameObject == car7 && car7lap == totallaps && car7finished == false)
 		{
 			positioncheck++;
 			if(car7finished == false)
@@ -453,7 +452,7 @@ public class positionsChamp : MonoBehaviour {
 				car7finished = true;
 			}
 		}
-		if(collider.gameObject == car8 && car8lap == totallaps)
+		if(collider.gameObject == car8 && car8lap == totallaps && car8finished == false)
 		{
 			positioncheck++;
 			if(car8finished == false)
@@ -464,7 +463,7 @@ public class positionsChamp : MonoBehaviour {
 				car8finished = true;
 			}
 		}
-		if(collider.gameObject == car9 && car9lap == totallaps)
+		if(collider.gameObject == car9 && car9lap == totallaps && car9finished == false)
 		{
 			positioncheck++;
 			if(car9finished == false)
@@ -475,7 +474,7 @@ public class positionsChamp : MonoBehaviour {
 				car9finished = true;
 			}
 		}
-		if(collider.gameObject == car10 && car10lap == totallaps)
+		if(collider.gameObject == car10 && car10lap == totallaps && car10finished == false)
 		{
 			positioncheck++;
 			if(car10finished == false)
@@ -486,7 +485,7 @@ public class positionsChamp : MonoBehaviour {
 				car10finished = true;
 			}
 		}
-		if(collider.gameObject == car11 && car11lap == totallaps)
+		if(collider.gameObject == car11 && car11lap == totallaps && car11finished == false)
 		{
 			positioncheck++;
 			if(car11finished == false)
@@ -497,7 +496,7 @@ public class positionsChamp : MonoBehaviour {
 				car11finished = true;
 			}
 		}
-		if(collider.gameObject == car12 && car12lap == totallaps)
+		if(collider.gameObject == car12 && car12lap == totallaps && car12finished == false)
 		{
 			positioncheck++;
 			if(car12finished == false)
@@ -508,7 +507,7 @@ public class positionsChamp : MonoBehaviour {
 				car12finished = true;
 			}
 		}
-		if(collider.gameObject == car13 && car13lap == totallaps)
+		if(collider.gameObject == car13 && car13lap == totallaps && car13finished == false)
 		{
 			positioncheck++;
 			if(car13finished == false)
@@ -519,7 +518,7 @@ public class positionsChamp : MonoBehaviour {
 				car13finished = true;
 			}
 		}
-		if(collider.gameObject == car14 && car14lap == totallaps)
+		if(collider.gameObject == car14 && car14lap == totallaps && car14finished == false)
 		{
 			positioncheck++;
 			if(car14finished == false)
@@ -530,7 +529,7 @@ public class positionsChamp : MonoBehaviour {
 				car14finished = true;
 			}
 		}
-		if(collider.gameObject == car15 && car15lap == totallaps)
+		if(collider.gameObject == car15 && car15lap == totallaps && car15finished == false)
 		{
 			positioncheck++;
 			if(car15finished == false)

@@ -81,6 +81,9 @@ public class GridTests : Scene
 			frames 11");
 		Assert.Equal (2f, Host.Find ("player").transform.position.z);
 		Assert.Equal (1f, Host.Find ("ai1").transform.position.z);
+		Run ("clear\n" + Grade + "set grade.CarstatsAndGrade.loons false\nframes 1");
+		Assert.True (Active ("grade.redroof"));
+		Assert.Equal (8f, Get<releasecars> ("player").release);
 	}
 
 	[Fact]
@@ -88,7 +91,7 @@ public class GridTests : Scene
 	{
 		foreach (var (standing, slot, roof, release) in new[] { (3, 1, "ssuperroof", 8f), (6, 2, "sredroof", 8f), (9, 3, "sblueroof", 7f), (13, 4, "syellowroof", 6f), (14, 5, "swhiteroof", 5f) })
 		{
-			Run ("clear\npref championshipnumber 1\npref ChampPos1 " + standing + "\n" + Grade + "active grade." + roof + " false\nframes 1");
+			Run ("clear\npref cartype 1\npref championshipnumber 1\npref ChampPos1 " + standing + "\n" + Grade + "active grade." + roof + " false\nframes 1");
 			Assert.Equal (slot, Slot ("player"));
 			Assert.True (Active ("grade." + roof));
 			Assert.Equal (release, Get<releasecars> ("player").release);

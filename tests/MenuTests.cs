@@ -332,6 +332,8 @@ public class MenuTests : Scene
 		Assert.Equal (9, PlayerPrefs.GetInt ("liverynz"));
 		Assert.False (Active ("nz.airfilter"));
 		Assert.Same (Get<NZliveryMainMenu> ("nz").materials[9], Get<Renderer> ("nz.w").sharedMaterial);
+		Run ("pref livery 0\nclear\nobject picker ChangeLiverySaloon Renderer\nset picker.ChangeLiverySaloon.materials 18\nset picker.ChangeLiverySaloon.resetback 18\nframes 1\nclick picker.ChangeLiverySaloon.leftlivery\nframes 1");
+		Assert.Equal (17, PlayerPrefs.GetInt ("livery"));
 	}
 
 	[Fact]

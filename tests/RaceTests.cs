@@ -72,7 +72,7 @@ public class RaceTests : Scene
 			frames 1");
 		Assert.Equal ("6", Text ("finish.championshipracetotal"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("racenumbernz"));
-		Run (Cross ("car1", "car1", "player", "car1"));
+		Run (Cross ("car1", "car1", "player") + "trigger enter car1 finish\n" + Cross ("car1"));
 		Assert.True (Get<AudioSource> ("finish.playbleep").isPlaying);
 		Assert.Equal (16f, PlayerPrefs.GetFloat ("Car1champscoreKey"));
 		Assert.True (Get<AiCarControllerFone3shale> ("car1").finished);
@@ -97,6 +97,9 @@ public class RaceTests : Scene
 		Assert.Equal ("10", Text ("counter.championshipraces"));
 		Assert.Equal ("10", Text ("counter.championshipracetotal"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Champquit3"));
+		Run ("clear\npref championshipnumber 4\nobject counter RaceNumberCounter\nframes 1\nclear\npref championshipnumber 2\nobject counter RaceNumberCounter\nframes 1");
+		Assert.Equal (1, PlayerPrefs.GetInt ("racenumberlooncareer"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("racenumbernzcareer"));
 	}
 
 	[Fact]
