@@ -297,9 +297,8 @@ engineTorque=originalpower;
 
 void Update(){
 // Counts each reversal once. The coroutine sets reversenum, and this check clears it while
-// verticalInput is still -4. The count is capped at 2 here, so the reversecount > 4 check below
-// can only pass if it is set elsewhere.
-if(reversenum==1&&verticalInput==-4&&reversecount<2)
+// verticalInput is still -4. The count stops at 5, past the reversecount > 4 check below.
+if(reversenum==1&&verticalInput==-4&&reversecount<5)
 		{
 reversecount=reversecount+1;
 reversenum=0;
@@ -388,8 +387,8 @@ stucktime=0;
 
 // A car only counts as stuck after 0.75 s below 3 and after the first 20 s of the level, which
 // covers the standing and rolling start. The direction comes from which side the last target was
-// on.
-if(finished==false&&stucktime>0.75f&&Time.timeSinceLevelLoad>20){
+// on. Navigate stays off until a reversal ends, so only one runs at a time.
+if(finished==false&&stucktime>0.75f&&Time.timeSinceLevelLoad>20&&Navigate==true){
 
 if(maxsteer1==true){
 Navigate=false;

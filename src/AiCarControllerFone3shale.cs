@@ -359,24 +359,23 @@ public class AiCarControllerFone3shale : MonoBehaviour
 		}
 		
 		// Stuck recovery waits 20 s after level load so the grid start does not count as stuck.
-		// The steering flags pick the recovery direction.
-		if (stucktime > 0.75f && Time.timeSinceLevelLoad>20f && maxsteer1 && !finished && !start && engine)
+		// The steering flags pick the recovery direction. Navigate stays off until a recovery
+		// ends, so only one runs at a time.
+		if (stucktime > 0.75f && Time.timeSinceLevelLoad>20f && maxsteer1 && !finished && !start && engine && Navigate)
 		{
 			
 			
 			Navigate = false;
-			// Nothing stops a second coroutine starting while one is already running, since
-			// stucktime keeps rising until speed picks up.
 			StartCoroutine(ReverseLeft());
 		}
 		
-		if (stucktime > 0.75f && Time.timeSinceLevelLoad>20f && maxsteer2 && !finished && !start && engine)
+		if (stucktime > 0.75f && Time.timeSinceLevelLoad>20f && maxsteer2 && !finished && !start && engine && Navigate)
 		{
 			Navigate = false;
 			
 			StartCoroutine(ReverseRight());
 		}	
-		if (stucktime > 0.75f && Time.timeSinceLevelLoad>20f && !maxsteer1 && !maxsteer2 && !finished && !start && engine)
+		if (stucktime > 0.75f && Time.timeSinceLevelLoad>20f && !maxsteer1 && !maxsteer2 && !finished && !start && engine && Navigate)
 		{
 			
 			Navigate = false;

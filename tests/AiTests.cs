@@ -38,6 +38,8 @@ public class AiTests : Scene
 		Assert.False (Get<WaypointProgressTrackerBanger0712> ("ai").enabled);
 		Assert.Equal (-4f, Get<AiCarControllerBangertest> ("ai").verticalInput);
 		Assert.Equal (-1f, Get<AiCarControllerBangertest> ("ai").horizontalInput);
+		Run ("frames 110");
+		Assert.False (Get<AiCarControllerBangertest> ("ai").Navigate);
 		Run ("set ai.Rigidbody.velocity 0,0,10\nframes 150");
 		Assert.True (Get<WaypointProgressTrackerBanger0712> ("ai").enabled);
 		Assert.True (Get<AiCarControllerBangertest> ("ai").Navigate);
@@ -194,9 +196,9 @@ public class AiTests : Scene
 				set ai.Rigidbody.velocity 0,0,10
 				frames 21 1
 				set ai.Rigidbody.velocity 0,0,0
-				frames 40
-				set ai.Rigidbody.velocity 0,0,10
-				frames 2");
+				frames 110");
+			Assert.False (Get<AiCarControllerFone3shale> ("ai").Navigate);
+			Run ("set ai.Rigidbody.velocity 0,0,10\nframes 2");
 			Assert.False (Get<WaypointProgressTrackerBanger> ("ai").enabled);
 			Run ("frames 50");
 			Assert.Equal (reversing, Get<AiCarControllerFone3shale> ("ai").Reverseie);
