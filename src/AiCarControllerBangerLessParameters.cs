@@ -115,18 +115,15 @@ engineTorque=rollingpower;
 
 
 		if (playerRigidbody != null) {
-			// Converts metres per second to miles per hour (1 m/s is about 2.237 mph). FixedUpdate
-			// later overwrites speed with the signed forward component in m/s, so within a frame
-			// the value flips between the two units.
+			// Converts metres per second to miles per hour (1 m/s is about 2.237 mph), as
+			// FixedUpdate does.
 			speed = playerRigidbody.velocity.magnitude *2.237f;
 		}
 		
 
     
 		if (mphText != null) {
-			// This shows verticalInput, not speed, so the label reads the throttle value with an
-			// MPH suffix.
-			mphText.text = verticalInput.ToString("F0") + " MPH";
+			mphText.text = speed.ToString("F0") + " MPH";
 		}
 
 // Once navigation is off, the respawn and waypoint tracker components are disabled, the car holds
@@ -194,9 +191,8 @@ verticalInput=push;
 		frontLeftWheel.motorTorque = engineTorque * verticalInput*10;
 		frontRightWheel.motorTorque = engineTorque * verticalInput*10;
 
-		// Signed forward speed in m/s, which goes negative when reversing. Update replaces it with
-		// unsigned mph.
-		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+		// Speed in mph, as Update sets it.
+		speed = GetComponent<Rigidbody>().velocity.magnitude *2.237f;
 
 		frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;
 		frontRightWheel.steerAngle = steeringSensitivity * horizontalInput;

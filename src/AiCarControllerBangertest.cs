@@ -425,8 +425,7 @@ verticalInput=push;
 
 
 
-// This compares the signed forward m/s value from the previous FixedUpdate, or the mph value set
-// in Update, against cornerspeed.
+// Both Update and FixedUpdate keep speed in mph.
 if(speed>cornerspeed){
 shouldbrake=true;
 }
@@ -480,8 +479,8 @@ verticalInput=1f;
 		frontRightWheel.motorTorque = engineTorque * verticalInput*10;
 
 
-		// Signed forward speed in m/s; Update replaces it with mph.
-		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+		// Speed in mph, as Update sets it.
+		speed = GetComponent<Rigidbody>().velocity.magnitude *2.237f;
     
 		frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;
 		frontRightWheel.steerAngle = steeringSensitivity * horizontalInput;

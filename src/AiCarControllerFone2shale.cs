@@ -151,17 +151,15 @@ public class AiCarControllerFone2shale : MonoBehaviour
 		NavigateTowardsWaypoint ();
 		if(playerRigidbody != null)
 		{
-			// Converts metres per second to miles per hour, e.g. 10 m/s gives 22.37. FixedUpdate
-			// overwrites this with forward speed in metres per second, so which unit speed holds
-			// depends on which callback ran last.
+			// Converts metres per second to miles per hour, e.g. 10 m/s gives 22.37, as FixedUpdate
+			// does.
 			speed = playerRigidbody.velocity.magnitude * 2.237f;
 		}
 		
 		// *********************   MPH Display   ****************************************************
 		if(mphText != null)
 		{
-			// Shows the throttle value rather than speed, so the label reads 0 or 1 here.
-			mphText.text = verticalInput.ToString("F0") + " MPH";
+			mphText.text = speed.ToString("F0") + " MPH";
 		}
 
 	}
@@ -171,7 +169,7 @@ public class AiCarControllerFone2shale : MonoBehaviour
 		// Right & Left Steering of Front Wheel Colliders
 		rearLeftWheel.motorTorque = engineTorque * verticalInput * 10f;
 		rearRightWheel.motorTorque = engineTorque * verticalInput * 10f;
-		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+		speed = GetComponent<Rigidbody>().velocity.magnitude * 2.237f;
 		frontLeftWheel.steerAngle =  steeringSensitivity * horizontalInput;
 		frontRightWheel.steerAngle = steeringSensitivity * horizontalInput;
 		ApplyDownForce();
@@ -211,8 +209,8 @@ public class AiCarControllerFone2shale : MonoBehaviour
 			verticalInput = 0f;
 		}
 
-		// The two sharp-steer checks run in order, so the second one decides verticalInput; a hard
-		// right turn has its cut throttle reset to 1 by the else branch below.
+		// The two sharp-steer checks run in order; the second one's else branch keeps the cut
+		// throttle of a hard right turn.
 		if(horizontalInput>0.8f)
 		{
 			maxsteer1 = true;
@@ -239,7 +237,10 @@ public class AiCarControllerFone2shale : MonoBehaviour
 		{
 			downForce = 2f;
 			maxsteer2=false;
-			verticalInput=1f;
+			if (!maxsteer1)
+			{
+				verticalInput=1f;
+			}
 		}
 		// Brake is only cleared here and is not read anywhere in this class.
 		if(Brake && speed<cornerspeed)

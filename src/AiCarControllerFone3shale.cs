@@ -346,8 +346,7 @@ public class AiCarControllerFone3shale : MonoBehaviour
 		}
 		
 		
-		// speed here holds whatever value was written last, mph from Update or forward m/s from
-		// FixedUpdate, so the stuck limit of 3 depends on that order.
+		// Update and FixedUpdate both keep speed in mph.
 		if (speed < 3f)
 		{
 			stucktime = stucktime + Time.deltaTime;
@@ -433,7 +432,7 @@ public class AiCarControllerFone3shale : MonoBehaviour
 			// *********************   MPH Display   ****************************************************
 			if(mphText != null)
 			{
-				mphText.text = verticalInput.ToString("F0") + " MPH";
+				mphText.text = speed.ToString("F0") + " MPH";
 			}
 		}
 		
@@ -514,10 +513,14 @@ public class AiCarControllerFone3shale : MonoBehaviour
 		}	
 		
 		
-		// Right & Left Steering of Front Wheel Colliders
-		rearLeftWheel.motorTorque = engineTorque * verticalInput * 10f;
-		rearRightWheel.motorTorque = engineTorque * verticalInput * 10f;
-		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+		// Right & Left Steering of Front Wheel Colliders; while braking the rear wheels keep the
+		// brake torque that NavigateTowardsWaypoint set.
+		if (!brake)
+		{
+			rearLeftWheel.motorTorque = engineTorque * verticalInput * 10f;
+			rearRightWheel.motorTorque = engineTorque * verticalInput * 10f;
+		}
+		speed = GetComponent<Rigidbody>().velocity.magnitude * 2.237f;
 		frontLeftWheel.steerAngle =  steeringSensitivity * horizontalInput;
 		frontRightWheel.steerAngle = steeringSensitivity * horizontalInput;
 		ApplyDownForce();

@@ -250,7 +250,7 @@ public class CarController : MonoBehaviour
     void Awake()
     {
        
-        rot = steerWheel.transform.rotation;
+        rot = steerWheel.transform.localRotation;
     }
 
 
@@ -485,7 +485,7 @@ public class CarController : MonoBehaviour
 
             if (squeal == 1f)
             {
-                if (speed > 20)
+                if (speed > 20 && !BrakeAudio.isPlaying)
                 {
                     BrakeAudio.Play();
                 }
@@ -623,8 +623,7 @@ public class CarController : MonoBehaviour
         if (playerRigidbody != null)
         {
             // Converts metres per second to miles per hour (2.237 per m/s), e.g. 10 m/s shows as
-            // 22 MPH; FixedUpdate later overwrites speed with signed forward m/s, so speed
-            // alternates between the two units within a frame.
+            // 22 MPH, as FixedUpdate does.
             speed = playerRigidbody.velocity.magnitude * 2.237f;
         }
         if (mphText != null)
@@ -797,9 +796,9 @@ public class CarController : MonoBehaviour
             steeringSensitivity = Mathf.Clamp(steeringSensitivity, 7f, 20f);
         }
         
-        // Signed forward speed in m/s: negative when reversing, which makes the 800/speed
-        // sensitivity formulas above negative and lets the clamps pick the bound.
-        speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+        // Speed in mph, as Update sets it, so the 800/speed sensitivity formulas above stay
+        // positive when reversing.
+        speed = GetComponent<Rigidbody>().velocity.magnitude * 2.237f;
        
         frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;
         frontRightWheel.steerAngle = steeringSensitivity * horizontalInput;

@@ -20,6 +20,8 @@ public class AiTests : Scene
 		Assert.False (Get<AudioController> ("ai").enabled);
 		Assert.Equal (4500f, Get<WheelCollider> ("ai.frontLeftWheel").motorTorque);
 		Assert.Equal (40f * 0.7071f, Get<WheelCollider> ("ai.frontRightWheel").steerAngle, 2);
+		Run ("set ai.Rigidbody.velocity 0,0,12\nframes 2");
+		Assert.Equal (20f * 0.7071f, Get<WheelCollider> ("ai.frontRightWheel").steerAngle, 2);
 		Run ("trigger stay ai zone\nset ai.Rigidbody.velocity 0,0,20\nframes 1");
 		Assert.Equal (-225f, Get<WheelCollider> ("ai.rearLeftWheel").motorTorque);
 		Run ("trigger exit ai zone\nset ai.AiCarControllerBangertest.finished true\nframes 1");
@@ -110,7 +112,7 @@ public class AiTests : Scene
 			frames 1");
 		Assert.Equal (6000f, Get<WheelCollider> ("ai.frontLeftWheel").motorTorque);
 		Assert.Equal (-20f * 0.7071f, Get<WheelCollider> ("ai.frontLeftWheel").steerAngle, 2);
-		Run ("trigger stay ai zone\nset ai.Rigidbody.velocity 0,0,40\nframes 2");
+		Run ("trigger stay ai zone\nset ai.Rigidbody.velocity 0,0,20\nframes 2");
 		Assert.Equal (-300f, Get<WheelCollider> ("ai.rearLeftWheel").motorTorque);
 		Run ("trigger enter ai follow\nframes 1");
 		Assert.Equal (600.5f, Get<AiCarControllerBangerLessParameters> ("ai").engineTorque);
@@ -132,9 +134,11 @@ public class AiTests : Scene
 			frames 1");
 		Assert.Equal (6000f, Get<WheelCollider> ("f2.rearLeftWheel").motorTorque);
 		Assert.Equal (20f * 0.7071f, Get<WheelCollider> ("f2.frontLeftWheel").steerAngle, 2);
-		Run ("trigger stay f2 zone\nset f2.Rigidbody.velocity 0,0,40\nframes 2");
+		Run ("trigger stay f2 zone\nset f2.Rigidbody.velocity 0,0,20\nframes 2");
 		Assert.Equal (-3000f, Get<WheelCollider> ("f2.rearLeftWheel").motorTorque);
 		Assert.True (Get<Rigidbody> ("f2").addedForce.z < 0f);
+		Run ("trigger exit f2 zone\nset f2.target.Transform.position 10,0,1\nframes 1");
+		Assert.Equal (0f, Get<WheelCollider> ("f2.rearLeftWheel").motorTorque);
 		Run (@"object shale AiCarControllerFone3shale WaypointProgressTrackerBanger
 			set shale.AiCarControllerFone3shale.shale true
 			set shale.AiCarControllerFone3shale.rearSideGripTar 2.2
@@ -177,8 +181,10 @@ public class AiTests : Scene
 			frames 3");
 		Assert.Equal (-300f, Get<WheelCollider> ("shale.frontLeftWheel").motorTorque);
 		Assert.Equal (-1000f, Get<WheelCollider> ("tarmac.frontLeftWheel").motorTorque);
+		Assert.Equal (-300f, Get<WheelCollider> ("shale.rearLeftWheel").motorTorque);
+		Assert.Equal ("89 MPH", Text ("shale.mphText"));
 		Assert.Equal (600f, Get<AiCarControllerFone3shale> ("shale").engineTorque);
-		Run ("set shale.target.Transform.position 10,0,1\nframes 2");
+		Run ("set shale.target.Transform.position 10,0,1\nset shale.Rigidbody.velocity 0,0,12\nframes 2");
 		Assert.True (Get<AiCarControllerFone3shale> ("shale").panic);
 		Assert.Equal (50f, Get<AiCarControllerFone3shale> ("shale").engineTorque);
 	}

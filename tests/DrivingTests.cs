@@ -31,12 +31,12 @@ public class DrivingTests : Scene
 		Assert.NotEqual (Quaternion.identity, Host.Find ("car.steerWheel").transform.localRotation);
 		Run (@"click car.CarController.noaccel
 			click car.CarController.brake
-			set car.Rigidbody.velocity 0,0,25
+			set car.Rigidbody.velocity 0,0,12
 			set car.wheelCollider.WheelCollider.sidewaysSlip 0.3
 			frames 2");
 		Assert.True (Get<AudioSource> ("car.BrakeAudio").isPlaying);
 		Assert.True (Active ("car.skid"));
-		Assert.Equal ("56 MPH", Text ("car.mphText"));
+		Assert.Equal ("27 MPH", Text ("car.mphText"));
 		Assert.True (Get<Rigidbody> ("car").addedForce.y < 0f);
 	}
 
