@@ -356,13 +356,13 @@ public class positionsChamp : MonoBehaviour {
 
 		// The player's finish is marked by this crossing on the last lap. It also stops position
 		// updates and the scoring for any later crossings.
-		// A car that has finished skips the block, so a second crossing neither counts nor scores.
-		if(collider.gameObject == player && playerlap == totallaps && playerfinished == false)
+		if(collider.gameObject == player && playerlap == totallaps)
 		{
 			racefinished = true;
-			positioncheck++;
+			// playerfinished stops a second crossing from counting or writing the score again.
 			if(playerfinished == false)
 			{
+				positioncheck++;
 				// positioncheck counts the cars that have finished this race, so the first
 				// finisher scores 17 - 1 = 16 and the sixteenth scores 1.
 				playerscore = 17 - positioncheck;
@@ -374,166 +374,166 @@ public class positionsChamp : MonoBehaviour {
 				playerfinished = true;
 			}
 		}
-		if(collider.gameObject == car1 && car1lap == totallaps && car1finished == false)
+		if(collider.gameObject == car1 && car1lap == totallaps)
 		{
-			positioncheck++;
 			// Same scoring rule as the player's. Each car has its own key and finished flag.
 			if(car1finished == false)
 			{
+				positioncheck++;
 				car1score = 17 - positioncheck;
 				string enth = ("Car1champscoreKey");
 				PlayerPrefs.SetFloat (enth, car1score  + car1championshipscore);
 				car1finished = true;
 			}
 		}
-		if(collider.gameObject == car2 && car2lap == totallaps && car2finished == false)
+		if(collider.gameObject == car2 && car2lap == totallaps)
 		{
-			positioncheck++;
 			if(car2finished == false)
 			{
+				positioncheck++;
 				car2score = 17 - positioncheck;
 				string enth = ("Car2champscoreKey");
 				PlayerPrefs.SetFloat (enth, car2score  + car2championshipscore);
 				car2finished = true;
 			}
 		}
-		if(collider.gameObject == car3 && car3lap == totallaps && car3finished == false)
+		if(collider.gameObject == car3 && car3lap == totallaps)
 		{
-			positioncheck++;
 			if(car3finished == false)
 			{
+				positioncheck++;
 				car3score = 17 - positioncheck;
 				string enth = ("Car3champscoreKey");
 				PlayerPrefs.SetFloat (enth, car3score + car3championshipscore);
 				car3finished = true;
 			}
 		}
-		if(collider.gameObject == car4 && car4lap == totallaps && car4finished == false)
+		if(collider.gameObject == car4 && car4lap == totallaps)
 		{
-			positioncheck++;
 			if(car4finished == false)
 			{
+				positioncheck++;
 				car4score = 17 - positioncheck;
 				string enth = ("Car4champscoreKey");
 				PlayerPrefs.SetFloat (enth, car4score + car4championshipscore);
 				car4finished = true;
 			}
 		}
-		if(collider.gameObject == car5 && car5lap == totallaps && car5finished == false)
+		if(collider.gameObject == car5 && car5lap == totallaps)
 		{
-			positioncheck++;
 			if(car5finished == false)
 			{
+				positioncheck++;
 				car5score = 17 - positioncheck;
 				string enth = ("Car5champscoreKey");
 				PlayerPrefs.SetFloat (enth, car5score + car5championshipscore);
 				car5finished = true;
 			}
 		}
-		if(collider.gameObject == car6 && car6lap == totallaps && car6finished == false)
+		if(collider.gameObject == car6 && car6lap == totallaps)
 		{
-			positioncheck++;
 			if(car6finished == false)
 			{
+				positioncheck++;
 				car6score = 17 - positioncheck;
 				string enth = ("Car6champscoreKey");
 				PlayerPrefs.SetFloat (enth, car6score + car6championshipscore);
 				car6finished = true;
 			}
 		}
-		if(collider.gameObject == car7 && car7lap == totallaps && car7finished == false)
+		if(collider.gameObject == car7 && car7lap == totallaps)
 		{
-			positioncheck++;
 			if(car7finished == false)
 			{
+				positioncheck++;
 				car7score = 17 - positioncheck;
 				string enth = ("Car7champscoreKey");
 				PlayerPrefs.SetFloat (enth, car7score + car7championshipscore);
 				car7finished = true;
 			}
 		}
-		if(collider.gameObject == car8 && car8lap == totallaps && car8finished == false)
+		if(collider.gameObject == car8 && car8lap == totallaps)
 		{
-			positioncheck++;
 			if(car8finished == false)
 			{
+				positioncheck++;
 				car8score = 17 - positioncheck;
 				string enth = ("Car8champscoreKey");
 				PlayerPrefs.SetFloat (enth, car8score + car8championshipscore);
 				car8finished = true;
 			}
 		}
-		if(collider.gameObject == car9 && car9lap == totallaps && car9finished == false)
+		if(collider.gameObject == car9 && car9lap == totallaps)
 		{
-			positioncheck++;
 			if(car9finished == false)
 			{
+				positioncheck++;
 				car9score = 17 - positioncheck;
 				string enth = ("Car9champscoreKey");
 				PlayerPrefs.SetFloat (enth, car9score + car9championshipscore);
 				car9finished = true;
 			}
 		}
-		if(collider.gameObject == car10 && car10lap == totallaps && car10finished == false)
+		if(collider.gameObject == car10 && car10lap == totallaps)
 		{
-			positioncheck++;
 			if(car10finished == false)
 			{
+				positioncheck++;
 				car10score = 17 - positioncheck;
 				string enth = ("Car10champscoreKey");
 				PlayerPrefs.SetFloat (enth, car10score + car10championshipscore);
 				car10finished = true;
 			}
 		}
-		if(collider.gameObject == car11 && car11lap == totallaps && car11finished == false)
+		if(collider.gameObject == car11 && car11lap == totallaps)
 		{
-			positioncheck++;
 			if(car11finished == false)
 			{
+				positioncheck++;
 				car11score = 17 - positioncheck;
 				string enth = ("Car11champscoreKey");
 				PlayerPrefs.SetFloat (enth, car11score + car11championshipscore);
 				car11finished = true;
 			}
 		}
-		if(collider.gameObject == car12 && car12lap == totallaps && car12finished == false)
+		if(collider.gameObject == car12 && car12lap == totallaps)
 		{
-			positioncheck++;
 			if(car12finished == false)
 			{
+				positioncheck++;
 				car12score = 17 - positioncheck;
 				string enth = ("Car12champscoreKey");
 				PlayerPrefs.SetFloat (enth, car12score + car12championshipscore);
 				car12finished = true;
 			}
 		}
-		if(collider.gameObject == car13 && car13lap == totallaps && car13finished == false)
+		if(collider.gameObject == car13 && car13lap == totallaps)
 		{
-			positioncheck++;
 			if(car13finished == false)
 			{
+				positioncheck++;
 				car13score = 17 - positioncheck;
 				string enth = ("Car13champscoreKey");
 				PlayerPrefs.SetFloat (enth, car13score + car13championshipscore);
 				car13finished = true;
 			}
 		}
-		if(collider.gameObject == car14 && car14lap == totallaps && car14finished == false)
+		if(collider.gameObject == car14 && car14lap == totallaps)
 		{
-			positioncheck++;
 			if(car14finished == false)
 			{
+				positioncheck++;
 				car14score = 17 - positioncheck;
 				string enth = ("Car14champscoreKey");
 				PlayerPrefs.SetFloat (enth, car14score + car14championshipscore);
 				car14finished = true;
 			}
 		}
-		if(collider.gameObject == car15 && car15lap == totallaps && car15finished == false)
+		if(collider.gameObject == car15 && car15lap == totallaps)
 		{
-			positioncheck++;
 			if(car15finished == false)
 			{
+				positioncheck++;
 				car15score = 17 - positioncheck;
 				string enth = ("Car15champscoreKey");
 				PlayerPrefs.SetFloat (enth, car15score + car15championshipscore);
