@@ -366,11 +366,10 @@ public class positionsChamp : MonoBehaviour {
 				// positioncheck counts the cars that have finished this race, so the first
 				// finisher scores 17 - 1 = 16 and the sixteenth scores 1.
 				playerscore = 17 - positioncheck;
-				string enth = ("PlayerchampscoreKey");
 				// The value stored is the championship total loaded in Start plus this race's
 				// score. The in-memory championship field is left unchanged, so the saved key
 				// always holds base plus one race.
-				PlayerPrefs.SetFloat (enth, playerscore + playerchampionshipscore);
+				PlayerPrefs.SetFloat ("PlayerchampscoreKey", playerscore + playerchampionshipscore);
 				playerfinished = true;
 			}
 		}
@@ -381,8 +380,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car1score = 17 - positioncheck;
-				string enth = ("Car1champscoreKey");
-				PlayerPrefs.SetFloat (enth, car1score  + car1championshipscore);
+				PlayerPrefs.SetFloat ("Car1champscoreKey", car1score  + car1championshipscore);
 				car1finished = true;
 			}
 		}
@@ -392,8 +390,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car2score = 17 - positioncheck;
-				string enth = ("Car2champscoreKey");
-				PlayerPrefs.SetFloat (enth, car2score  + car2championshipscore);
+				PlayerPrefs.SetFloat ("Car2champscoreKey", car2score  + car2championshipscore);
 				car2finished = true;
 			}
 		}
@@ -403,8 +400,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car3score = 17 - positioncheck;
-				string enth = ("Car3champscoreKey");
-				PlayerPrefs.SetFloat (enth, car3score + car3championshipscore);
+				PlayerPrefs.SetFloat ("Car3champscoreKey", car3score + car3championshipscore);
 				car3finished = true;
 			}
 		}
@@ -414,8 +410,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car4score = 17 - positioncheck;
-				string enth = ("Car4champscoreKey");
-				PlayerPrefs.SetFloat (enth, car4score + car4championshipscore);
+				PlayerPrefs.SetFloat ("Car4champscoreKey", car4score + car4championshipscore);
 				car4finished = true;
 			}
 		}
@@ -425,8 +420,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car5score = 17 - positioncheck;
-				string enth = ("Car5champscoreKey");
-				PlayerPrefs.SetFloat (enth, car5score + car5championshipscore);
+				PlayerPrefs.SetFloat ("Car5champscoreKey", car5score + car5championshipscore);
 				car5finished = true;
 			}
 		}
@@ -436,8 +430,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car6score = 17 - positioncheck;
-				string enth = ("Car6champscoreKey");
-				PlayerPrefs.SetFloat (enth, car6score + car6championshipscore);
+				PlayerPrefs.SetFloat ("Car6champscoreKey", car6score + car6championshipscore);
 				car6finished = true;
 			}
 		}
@@ -447,8 +440,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car7score = 17 - positioncheck;
-				string enth = ("Car7champscoreKey");
-				PlayerPrefs.SetFloat (enth, car7score + car7championshipscore);
+				PlayerPrefs.SetFloat ("Car7champscoreKey", car7score + car7championshipscore);
 				car7finished = true;
 			}
 		}
@@ -458,8 +450,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car8score = 17 - positioncheck;
-				string enth = ("Car8champscoreKey");
-				PlayerPrefs.SetFloat (enth, car8score + car8championshipscore);
+				PlayerPrefs.SetFloat ("Car8champscoreKey", car8score + car8championshipscore);
 				car8finished = true;
 			}
 		}
@@ -469,8 +460,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car9score = 17 - positioncheck;
-				string enth = ("Car9champscoreKey");
-				PlayerPrefs.SetFloat (enth, car9score + car9championshipscore);
+				PlayerPrefs.SetFloat ("Car9champscoreKey", car9score + car9championshipscore);
 				car9finished = true;
 			}
 		}
@@ -480,8 +470,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car10score = 17 - positioncheck;
-				string enth = ("Car10champscoreKey");
-				PlayerPrefs.SetFloat (enth, car10score + car10championshipscore);
+				PlayerPrefs.SetFloat ("Car10champscoreKey", car10score + car10championshipscore);
 				car10finished = true;
 			}
 		}
@@ -491,8 +480,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car11score = 17 - positioncheck;
-				string enth = ("Car11champscoreKey");
-				PlayerPrefs.SetFloat (enth, car11score + car11championshipscore);
+				PlayerPrefs.SetFloat ("Car11champscoreKey", car11score + car11championshipscore);
 				car11finished = true;
 			}
 		}
@@ -502,8 +490,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car12score = 17 - positioncheck;
-				string enth = ("Car12champscoreKey");
-				PlayerPrefs.SetFloat (enth, car12score + car12championshipscore);
+				PlayerPrefs.SetFloat ("Car12champscoreKey", car12score + car12championshipscore);
 				car12finished = true;
 			}
 		}
@@ -513,8 +500,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car13score = 17 - positioncheck;
-				string enth = ("Car13champscoreKey");
-				PlayerPrefs.SetFloat (enth, car13score + car13championshipscore);
+				PlayerPrefs.SetFloat ("Car13champscoreKey", car13score + car13championshipscore);
 				car13finished = true;
 			}
 		}
@@ -524,8 +510,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car14score = 17 - positioncheck;
-				string enth = ("Car14champscoreKey");
-				PlayerPrefs.SetFloat (enth, car14score + car14championshipscore);
+				PlayerPrefs.SetFloat ("Car14champscoreKey", car14score + car14championshipscore);
 				car14finished = true;
 			}
 		}
@@ -535,8 +520,7 @@ public class positionsChamp : MonoBehaviour {
 			{
 				positioncheck++;
 				car15score = 17 - positioncheck;
-				string enth = ("Car15champscoreKey");
-				PlayerPrefs.SetFloat (enth, car15score + car15championshipscore);
+				PlayerPrefs.SetFloat ("Car15champscoreKey", car15score + car15championshipscore);
 				car15finished = true;
 			}
 		}
