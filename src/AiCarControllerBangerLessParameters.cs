@@ -177,7 +177,6 @@ verticalInput=push;
 			rearRightWheel.motorTorque = rearrightbrake*verticalInput;
 		}
 		else{
-		verticalInput=verticalInput;
 		frontRightWheel.motorTorque = 0;
 			frontLeftWheel.motorTorque = 0;
 			rearLeftWheel.motorTorque = 0;
@@ -256,7 +255,6 @@ maxsteer1=true;
 else
 {
 	downForce = 2f;
-verticalInput = verticalInput;
 maxsteer1=false;
 }
 		if (horizontalInput < -0.7f && speed>15)
@@ -270,7 +268,6 @@ maxsteer2=true;
 else
 {
 	downForce = 2f;
-verticalInput = verticalInput;
 maxsteer2=false;
 }
 // At exactly cornerspeed, neither branch runs and Brake keeps its previous value.
@@ -308,7 +305,6 @@ brakeInput=false;
 Brake=false;
 FollowIn=false;
 GetComponent<Rigidbody>().drag=0.01f;
-verticalInput=verticalInput;
 engineTorque=originalpower;
 }
 void OnTriggerEnter(Collider other){

@@ -569,7 +569,6 @@ if(wallriding== false && caution==false){
 GetComponent<Rigidbody>().drag=0.05f;
 }
 
-verticalInput=verticalInput;
 if(wallriding==false){
 engineTorque=originalpower;
 }
