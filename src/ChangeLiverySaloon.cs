@@ -48,7 +48,7 @@ public class ChangeLiverySaloon : MonoBehaviour{
 		if (materials.Length == 0) {
 			return;
 		}
-		int index = Mathf.FloorToInt(livery);
+		int index = livery;
 		// The index wraps by the material count. For example, with 18 materials livery 19 uses
 		// material 1. An empty array returns early above, so there is never a modulo by zero.
 		index = index % materials.Length;

@@ -37,7 +37,7 @@ public class NZlivery : MonoBehaviour {
 		if (materials.Length == 0)
 			return;
 
-		int index = Mathf.FloorToInt(livery);
+		int index = livery;
 		// Wraps indices past the end. For example, livery 17 with 16 materials uses material 1.
 		index %= materials.Length;
 	

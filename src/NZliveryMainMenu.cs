@@ -48,7 +48,7 @@ public class NZliveryMainMenu : MonoBehaviour {
 	if (materials.Length == 0)
 			return;
 
-		int index = Mathf.FloorToInt(livery);
+		int index = livery;
 		// Wraps to the array length. For example, livery 17 with 16 materials shows material 1.
 		index %= materials.Length;
 		

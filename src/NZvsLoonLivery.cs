@@ -45,7 +45,7 @@ public class NZvsLoonLivery : MonoBehaviour {
 		if (materials.Length == 0)
 			return;
 
-		int i = Mathf.FloorToInt(livery);
+		int i = livery;
 		// Wraps past the end of the array. For example, livery 13 with 12 materials uses material
 		// 1.
 		i %= materials.Length;

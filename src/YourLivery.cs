@@ -30,7 +30,7 @@ public class YourLivery : MonoBehaviour
 			if (materials.Length == 0) 
 			return;
 	
-			int index = Mathf.FloorToInt(livery);
+			int index = livery;
 			// Wraps the saved number onto the array, e.g. livery 7 with 5 materials gives index 2.
 			index %= materials.Length;
 
@@ -46,7 +46,7 @@ public class YourLivery : MonoBehaviour
 			if (materials.Length == 0) 
 			return;
 	
-			int indexv = Mathf.FloorToInt(liveryv);
+			int indexv = liveryv;
 			indexv %= materials.Length;
 
 			rend.sharedMaterial = materials[indexv];
@@ -61,7 +61,7 @@ public class YourLivery : MonoBehaviour
 			if (materials.Length == 0) 
 			return;
 	
-			int indexc = Mathf.FloorToInt(liveryc);
+			int indexc = liveryc;
 			indexc %= materials.Length;
 
 			rend.sharedMaterial = materials[indexc];

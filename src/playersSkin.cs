@@ -27,7 +27,7 @@ public class playersSkin : MonoBehaviour
 		if (materials.Length == 0) 
 		return;
 	
-		int index = Mathf.FloorToInt(livery);
+		int index = livery;
 		// Wraps the saved number onto the array, e.g. 9 with 4 materials gives 1.
 		index %= materials.Length;
 
