@@ -96,8 +96,7 @@ public class positions1 : MonoBehaviour {
 
 			// 2. Reset AI scores
 			foreach (var car in GameObject.FindGameObjectsWithTag ("AICar").OrderBy(g => g.transform.GetSiblingIndex())) {
-				playerCarName = car.name;
-				PlayerPrefs.SetInt (championshipPointsBase + playerCarName, 0);
+				PlayerPrefs.SetInt (championshipPointsBase + car.name, 0);
 			}
 		
 		}
@@ -116,8 +115,7 @@ public class positions1 : MonoBehaviour {
 		scoresDictionary.Add(playerCarName, PlayerPrefs.GetInt (championshipPointsBase + playerCarName, 0));
 		
 		foreach (var car in GameObject.FindGameObjectsWithTag ("AICar").OrderBy(g => g.transform.GetSiblingIndex())) {
-			playerCarName = car.name;
-			scoresDictionary.Add(playerCarName, PlayerPrefs.GetInt (championshipPointsBase + playerCarName, 0));
+			scoresDictionary.Add(car.name, PlayerPrefs.GetInt (championshipPointsBase + car.name, 0));
 		}
 
 		// A missing bleeper setting reads as 2, so the alert is on by default.
@@ -193,9 +191,7 @@ public class positions1 : MonoBehaviour {
 			// Cars are bucketed by the floored lap they were on when crossing the line, so each
 			// bucket lists cars in crossing order. The lap must stay within 0..49 or the index is
 			// out of range.
-			List<GameObject> goList = positionList[carLap];
-			goList.Add(collider.gameObject);
-			positionList[carLap] = goList;
+			positionList[carLap].Add(collider.gameObject);
 		}
 
 
